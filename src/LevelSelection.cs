@@ -62,6 +62,8 @@ public class LevelSelection : MonoBehaviour {
 	public void ShowRewardedAd()
 	{
 		if (!isRewardAdCalled) {
+			isRewardAdCalled = true;
+			StartCoroutine (IsRewardAdReady ());
 		}
 	}
 	IEnumerator IsRewardAdReady()
