@@ -45,6 +45,12 @@ public class LevelTests : Play
 		Find<PlayerHeathScript>().health = 5;
 		Do("frames 10");
 		Assert.True(Obj("FailedDialog").activeSelf);
+		Ended();
+	}
+
+	// an interstitial, time stopped, the controls hidden and switched off, the gun zoomed out, the slider hidden
+	void Ended()
+	{
 		Assert.Equal(1, Printed("AdMob interstitial"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.False(Obj("PauseButton").activeSelf);
@@ -74,12 +80,7 @@ public class LevelTests : Play
 		Assert.True(Obj("SuccessDialog").activeSelf);
 		Assert.Equal(2, PlayerPrefs.GetInt("unlockedLevels"));
 		Assert.Equal(70, PlayerPrefs.GetInt("totalScore"));
-		Assert.Equal(1, Printed("AdMob interstitial"));
-		Assert.Equal(0, Time.timeScale);
-		Assert.False(Obj("PauseButton").activeSelf);
-		Assert.False(Find<FPSInputController>().enabled);
-		Assert.False(Find<CharacterMotor>().enabled);
-		Assert.Equal(60, Find<GunHanddle>().fieldOfView);
+		Ended();
 	}
 
 	[Fact]
@@ -242,6 +243,8 @@ public class LevelTests : Play
 		Do("frames 1");
 		Assert.Equal(24, Obj("Target").transform.position.x);
 		Assert.Equal(10, Obj("Target").transform.position.z);
+		Do("frames 301");
+		Assert.Equal(48, Obj("Target").transform.position.x);
 	}
 
 	[Fact]
