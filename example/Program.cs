@@ -56,7 +56,7 @@ public static class Program
 		foreach (MonoBehaviour script in Engine.objects.SelectMany(o => o.GetComponents<MonoBehaviour>()).ToArray())
 		{
 			MethodInfo method = script.GetType().GetMethod(name);
-			if (method == null || !method.DeclaringType.IsSubclassOf(typeof(MonoBehaviour)) || method.GetParameters().Length != args.Length)
+			if (method == null || !method.DeclaringType.IsSubclassOf(typeof(MonoBehaviour)) || !method.GetParameters().Select(p => p.ParameterType).SequenceEqual(args.Select(a => a.GetType())))
 				continue;
 			LevelSelection levels = script as LevelSelection;
 			if (levels != null && name == "OpenLevel" && !levels.levelButton.Where((b, i) => b.interactable && i + 3 == (int)args[0]).Any())
