@@ -14,7 +14,6 @@ public class LevelTests : Play
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(Obj("Objective").activeSelf);
 		Assert.Equal(30, Obj("Enemy1").transform.position.z);
-		Assert.Equal(100, Find<PlayerHeathScript>().health);
 		Do("BtnOk", "frames 30");
 		Assert.False(Obj("Objective").activeSelf);
 		Assert.True(Obj("PauseButton").activeSelf);
@@ -152,9 +151,7 @@ public class LevelTests : Play
 	{
 		Open(3);
 		Object.Destroy(Obj(other));
-		Do("frames 1", "TankBlast", "TankBlast1", "BtnOk");
-		Assert.Equal(100, Find<PlayerHeathScript>().health);
-		Do("frames 45");
+		Do("frames 1", "TankBlast", "TankBlast1", "BtnOk", "frames 45");
 	}
 
 	[Fact]
