@@ -35,14 +35,23 @@ public static class Program
 		if (words.Length == 0)
 			return;
 		int frames = 1;
-		if (words[0] == "frames")
-			frames = int.Parse(words[1]);
-		else if (words[0] == "key")
-			Input.Press(Enum.Parse<KeyCode>(words[1]));
-		else if (words[0] == "destroy")
-			UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag(words[1]));
-		else
-			Click(words[0], words.Skip(1).Select(w => (object)int.Parse(w)).ToArray());
+		try
+		{
+			if (words[0] == "frames")
+				frames = int.Parse(words[1]);
+			else if (words[0] == "key")
+				Input.Press(Enum.Parse<KeyCode>(words[1]));
+			else if (words[0] == "destroy")
+				UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag(words[1]));
+			else
+				Click(words[0], words.Skip(1).Select(w => (object)int.Parse(w)).ToArray());
+		}
+		// a missing or unreadable number or key name rejects the line
+		catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is OverflowException || e is ArgumentException)
+		{
+			Console.WriteLine("can't read " + line);
+			return;
+		}
 		for (int i = 0; i < frames; i++)
 			Engine.Frame(FrameSeconds);
 		GameObject[] active = Engine.objects.Where(o => o.activeSelf).ToArray();

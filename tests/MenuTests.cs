@@ -46,7 +46,8 @@ public class MenuTests : Play
 	public void EscapeCallsTheExitDialog()
 	{
 		Open(0);
-		Do("key Escape");
+		Do("frames", "frames x", "key Foo", "ButtonExit x", "key Escape");
+		Assert.Equal(4, Printed("can't read"));
 		Assert.Equal(1, Printed("exit dialog"));
 	}
 
