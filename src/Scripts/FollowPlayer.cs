@@ -30,7 +30,7 @@ public class FollowPlayer : MonoBehaviour
 	}
 	void Update()
 {
-if(Vector3.Distance(transform.position,target.position) <maxRange && Vector3.Distance(transform.position,target.position) >minRange  && !UIScript.isGamePuased && !UIScript.isGameOver && UIScript.isGameStart)
+if(Vector3.Distance(transform.position,target.position) <maxRange && Vector3.Distance(transform.position,target.position) >minRange  && !UIScript.isGamePaused && !UIScript.isGameOver && UIScript.isGameStart)
 {
 	gameObject.GetComponent<AIChecking>().enabled=false;
 	transform.LookAt(target);
@@ -47,7 +47,7 @@ if(Vector3.Distance(transform.position,target.position) <maxRange && Vector3.Dis
 }
 if(Vector3.Distance(transform.position,target.position)<=minRange||check)
 {
-	if(!UIScript.isGamePuased && !UIScript.isGameOver && UIScript.isGameStart)
+	if(!UIScript.isGamePaused && !UIScript.isGameOver && UIScript.isGameStart)
 	{
 		if(gameObject.GetComponent<EnemyShooting1>()!=null)
 		{

@@ -26,7 +26,7 @@ public class FollowPlayer1 : MonoBehaviour
 
 if(Vector3.Distance(transform.position,target.position)<maxRange && Vector3.Distance(transform.position,target.position) > minRange || check)
 {
-	if(!UIScript.isGamePuased && !UIScript.isGameOver && UIScript.isGameStart)
+	if(!UIScript.isGamePaused && !UIScript.isGameOver && UIScript.isGameStart)
 	{
 	
 	transform.LookAt(target);
@@ -39,7 +39,7 @@ if(Vector3.Distance(transform.position,target.position)<maxRange && Vector3.Dist
 	gameObject.GetComponent<AIChecking>().enabled=false;
 }
 	
-if(Vector3.Distance(transform.position,target.position)<=minRange  && !UIScript.isGamePuased && !UIScript.isGameOver && UIScript.isGameStart)
+if(Vector3.Distance(transform.position,target.position)<=minRange  && !UIScript.isGamePaused && !UIScript.isGameOver && UIScript.isGameStart)
 {
 	gameObject.GetComponent<EnemyShooting1>().Shooting();
 		Shoot.SetBool("fire",true);

@@ -7,7 +7,7 @@ public class HeliFire : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		if(!UIScript.isGamePuased && !UIScript.isGameOver && UIScript.isGameStart)
+		if(!UIScript.isGamePaused && !UIScript.isGameOver && UIScript.isGameStart)
 		{
 			GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerHeathScript>().PlayerHealth(damage);
 		}

@@ -26,7 +26,7 @@ public class UIScript : MonoBehaviour
 	public GameObject[] hideAll;
 	public static bool isGameStart;
 	public static bool isGameOver;
-	public static bool isGamePuased;
+	public static bool isGamePaused;
 	public bool checktotalscore;
 	public GameObject[] enemies;
 	public Text uiScore;
@@ -45,7 +45,7 @@ public class UIScript : MonoBehaviour
 	
 		sliderobj=GameObject.FindGameObjectWithTag("Slider");
 		slider= GameObject.FindGameObjectWithTag("Slider").GetComponent<Slider>();
-		isGamePuased = false;
+		isGamePaused = false;
 		isGameOver=false;
 		isGameStart = false;
 		objective.SetActive (true);
@@ -82,7 +82,7 @@ public class UIScript : MonoBehaviour
 		ScoreText.text =score.ToString();
 		timeText2.text = gameTime.ToString();
 		gameTime = (int)gametime;
-		if(!isGamePuased && !isGameOver && isGameStart)
+		if(!isGamePaused && !isGameOver && isGameStart)
 		{
 		   if(gametime >=0)
 		   {	
@@ -96,7 +96,7 @@ public class UIScript : MonoBehaviour
 	}
 	public void Dia_Success()
 	{	
-		 if( !isGamePuased && !isGameOver && isGameStart)
+		 if( !isGamePaused && !isGameOver && isGameStart)
 		 {
 			if (PlayerPrefs.GetInt ("unlockedLevels") < Application.loadedLevel-2)
 				PlayerPrefs.SetInt ("unlockedLevels", Application.loadedLevel-2);
@@ -117,7 +117,7 @@ public class UIScript : MonoBehaviour
 	}
 	public void Dia_Failed()
 	{
-		if (!isGamePuased && !isGameOver && isGameStart) 
+		if (!isGamePaused && !isGameOver && isGameStart) 
 		{
 			AdsTest._ShowAdmobIntertitial ();
 		Time.timeScale = 0;
@@ -133,9 +133,9 @@ public class UIScript : MonoBehaviour
 	}
 	public void Dia_Paused()
 	{
-		if (!isGamePuased && !isGameOver && isGameStart) {
+		if (!isGamePaused && !isGameOver && isGameStart) {
 		deZoom.Zoom(false);
-		isGamePuased=true;
+		isGamePaused=true;
 		Time.timeScale=0;
 		dia_pause.SetActive(true);
 		GameObject.FindGameObjectWithTag("Player").GetComponent<FPSInputController>().enabled=false;
@@ -172,7 +172,7 @@ public class UIScript : MonoBehaviour
 	}
 	public void Btn_Resume()
 	{
-		isGamePuased = false;
+		isGamePaused = false;
 		Time.timeScale=1;
 		dia_pause.SetActive(false);
 		DeactiveActiveAll (true);
