@@ -49,8 +49,8 @@ public class MainMenuScript : MonoBehaviour {
 	public void ButtonNo () {
 		isExitCalled = false;
 		exitDia.SetActive (false);
-		foreach (GameObject hideAll in hideAll) {
-			hideAll.SetActive (true);
+		foreach (GameObject go in hideAll) {
+			go.SetActive (true);
 									}
 		}
 
@@ -59,8 +59,8 @@ public class MainMenuScript : MonoBehaviour {
 			AdsTest._ShowApplovin ();
 			isExitCalled=true;
 			exitDia.SetActive (true);
-			foreach (GameObject hideAll in hideAll) {
-					hideAll.SetActive (false);
+			foreach (GameObject go in hideAll) {
+					go.SetActive (false);
 															}
 						}
 	}
