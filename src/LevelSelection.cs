@@ -53,10 +53,10 @@ public class LevelSelection : MonoBehaviour {
 	
 	}
 
-	public void OpenLevel(int a)
+	public void OpenLevel(int level)
 	{
 		loading.SetActive(true);
-		Application.LoadLevel (a);	
+		Application.LoadLevel (level);	
 
 	}
 	public void ShowRewardedAd()

@@ -18,10 +18,10 @@ public class PlayerHeathScript : MonoBehaviour
 	
 	
 	}
-	public void PlayerHealth(int _health)
+	public void PlayerHealth(int damage)
 	{
 		if (!isFiring) {
-			health -= _health;
+			health -= damage;
 			
 			Debug.Log("health - "+ health);
 			

@@ -189,10 +189,10 @@ public class UIScript : MonoBehaviour
 		Time.timeScale=1;
 		Application.LoadLevel(Application.loadedLevel+1);
 	}
-	void DeactiveActiveAll(bool a)
+	void DeactiveActiveAll(bool active)
 	{
-			foreach (GameObject hideAll in hideAll) {
-				hideAll.SetActive (a);
+			foreach (GameObject go in hideAll) {
+				go.SetActive (active);
 					}
 	}
 
