@@ -63,7 +63,7 @@ public class UIScript : MonoBehaviour
 	
 	void Update()
 	{
-	slider.value=(float)GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerHeathScript>().health;
+	slider.value=GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerHeathScript>().health;
 		if(slider.value<1)
 			Dia_Failed();
 		enemies=GameObject.FindGameObjectsWithTag("Enemy");
