@@ -40,7 +40,6 @@ if(Vector3.Distance(transform.position,target.position) <maxRange && Vector3.Dis
 		{
 		anim.Play("run");	
 		}
-    Vector3 forward = myself.TransformDirection(Vector3.forward);
     Vector3 targetDirection = this.target.transform.position - myself.position;
     targetDirection = targetDirection.normalized * speed;
     cc.Move(targetDirection*Time.deltaTime);

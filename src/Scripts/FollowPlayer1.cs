@@ -31,7 +31,6 @@ if(Vector3.Distance(transform.position,target.position)<maxRange && Vector3.Dist
 	
 	transform.LookAt(target);
 	spc.enabled=false;
-    Vector3 forward = myself.TransformDirection(Vector3.forward);
     Vector3 targetDirection = this.target.transform.position - myself.position;
     targetDirection = targetDirection.normalized * speed;
     cc.Move(targetDirection*Time.deltaTime);
